@@ -1,0 +1,72 @@
+using UnityEngine;
+
+public class MenuExampleScript : MonoBehaviour
+{
+    private void Start()
+    {
+        this.Load();
+    }
+
+    public void Options()
+    {
+        if (this.optionsGO.activeInHierarchy)
+        {
+            this.optionsGO.SetActive(false);
+        }
+        else
+        {
+            this.optionsGO.SetActive(true);
+        }
+        MenuExampleScript.OnChange();
+    }
+
+    public void Back()
+    {
+        this.optionsGO.SetActive(false);
+    }
+
+    /// <summary>
+    /// i == 0 steps back and any other value steps forward; the index clamps at both ends without
+    /// wrapping, e.g. with three languages, index 2 stays 2.
+    /// </summary>
+    public void ChangeLanguage(int i)
+    {
+        LanguageBase component = GameObject.FindWithTag("LanguageBase").GetComponent<LanguageBase>();
+        if (i == 0)
+        {
+            if (component.CurrentLanguage > 0)
+            {
+                component.CurrentLanguage--;
+            }
+        }
+        else if (component.CurrentLanguage < component.Languages.Count - 1)
+        {
+            component.CurrentLanguage++;
+        }
+        MenuExampleScript.OnChange();
+    }
+
+    /// <summary>
+    /// Only the index is saved, so Languages must keep its order for a saved choice to mean the
+    /// same language.
+    /// </summary>
+    public void Save()
+    {
+        PlayerPrefs.SetInt("language", GameObject.FindWithTag("LanguageBase").GetComponent<LanguageBase>().CurrentLanguage);
+    }
+
+    public void Load()
+    {
+        if (PlayerPrefs.HasKey("language"))
+        {
+            GameObject.FindWithTag("LanguageBase").GetComponent<LanguageBase>().CurrentLanguage = PlayerPrefs.GetInt("language");
+        }
+        MenuExampleScript.OnChange();
+    }
+
+    public static event MenuExampleScript.ChangeLang OnChange;
+
+    public GameObject optionsGO;
+
+    public delegate void ChangeLang();
+}
