@@ -13,11 +13,13 @@ public class Localizator : MonoBehaviour
     private void OnEnable()
     {
         Localization.OnChange += this.RedRaw;
+        MenuExampleScript.OnChange += this.RedRaw;
     }
 
     private void OnDisable()
     {
         Localization.OnChange -= this.RedRaw;
+        MenuExampleScript.OnChange -= this.RedRaw;
     }
 
     public void RedRaw()

@@ -52,14 +52,14 @@ public class MenuExampleScript : MonoBehaviour
     /// </summary>
     public void Save()
     {
-        PlayerPrefs.SetInt("language", GameObject.FindWithTag("LanguageBase").GetComponent<LanguageBase>().CurrentLanguage);
+        PlayerPrefs.SetInt("Language", GameObject.FindWithTag("LanguageBase").GetComponent<LanguageBase>().CurrentLanguage);
     }
 
     public void Load()
     {
-        if (PlayerPrefs.HasKey("language"))
+        if (PlayerPrefs.HasKey("Language"))
         {
-            GameObject.FindWithTag("LanguageBase").GetComponent<LanguageBase>().CurrentLanguage = PlayerPrefs.GetInt("language");
+            GameObject.FindWithTag("LanguageBase").GetComponent<LanguageBase>().CurrentLanguage = PlayerPrefs.GetInt("Language");
         }
         MenuExampleScript.OnChange();
     }
