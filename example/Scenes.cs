@@ -306,7 +306,9 @@ public static class Scenes
 		spawner.cube = cubePrefab.transform;
 		cubePrefab.GetComponent<Cube>().spawn = spawner;
 		Object.Instantiate(cubePrefab, spawner.transform.position, Quaternion.identity);
-		Obj("DeathColl", 5, -5, 0, "DeathColl").AddComponent<DeathCollider>();
+		GameObject deathColl = Obj("DeathColl", 5, -5, 0, "DeathColl");
+		deathColl.AddComponent<DeathCollider>();
+		deathColl.AddComponent<Collider>();
 		Obj("MovePlatform", 8, 5, 0, "MovePlatform").AddComponent<Collider>();
 
 		Add<UnvisibleObj>("SecretZone").obj = Row("Secret", 2);

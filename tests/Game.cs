@@ -24,4 +24,15 @@ public abstract class Game
 	protected static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 
 	protected static string Shown(string name) { return Get<UnityEngine.UI.Text>(name).text; }
+
+	// What the game printed while action ran.
+	protected static string Output(System.Action action)
+	{
+		System.IO.TextWriter console = System.Console.Out;
+		System.IO.StringWriter output = new System.IO.StringWriter();
+		System.Console.SetOut(output);
+		try { action(); }
+		finally { System.Console.SetOut(console); }
+		return output.ToString();
+	}
 }
