@@ -182,6 +182,7 @@ public static class Scenes
 		Console console = consoleObj.AddComponent<Console>();
 		consoleObj.AddComponent<AudioSource>();
 		console.AdminText = "";
+		console.Timer = 1;
 		console.keyboard = Clip("keyboard");
 		console.click = Clip("click");
 		Label("ConsoleText");
