@@ -36,14 +36,14 @@ public class PlayerAttack : MonoBehaviour {
 		}
 
 		if (WaveAppeared == true && Quants.Quantums >= EnergyQuants) {
-			if (Distance < 2.5f && EnemyScript.Health >= 0) {
+			if (Distance < 2.5f && EnemyScript.Health > 0) {
 				// Снижаем здоровье босса на 1
 					EnemyScript.Health--;
 				// Тратим кванты
 					Quants.Quantums -= EnergyQuants;
 					Quants.AllQuantums -= EnergyQuants;
 				// Сообщает текст что мы нанесли ущерб боссу
-					Quantums [EnemyScript.Health - 1].SetActive (true);
+					Quantums [EnemyScript.Health].SetActive (true);
 				// Анимация удара
 					EnemyAnim.SetBool ("Damage", true);
 			} 

@@ -38,6 +38,7 @@ public class World1Win : MonoBehaviour {
 		
 		GetComponent<AudioSource>().Play();
 		Cons = GameObject.Find("Console").GetComponent<Console>();
+		Cons.CharNum = 0;
 		Cons.AdminText = VirusSpeech;
 		
 		Noise = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<NoiseAndScratches>();
