@@ -139,8 +139,6 @@ namespace UnityEngine
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-
 		internal override bool Alive { get { return !destroyed && !gameObject.destroyed; } }
 
 		// Receives messages now: alive, on an active object and, for a behaviour, enabled.
@@ -160,8 +158,6 @@ namespace UnityEngine
 			get { return on; }
 			set { if (value != on) Host.Apply(new List<Component> { this }, () => on = value); }
 		}
-
-		public bool isActiveAndEnabled { get { return Live; } }
 
 		internal override bool Live { get { return on && base.Live; } }
 	}

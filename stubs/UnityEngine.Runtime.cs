@@ -66,12 +66,10 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 1280;
 		public static int height { get; set; } = 720;
 
 		public static void SetResolution(int width, int height, bool fullscreen)
 		{
-			Screen.width = width;
 			Screen.height = height;
 		}
 	}
