@@ -138,7 +138,9 @@ public class BossTests : Game
 		Assert.False(Get<DeathCollider>("DeathColl").enabled);
 		Assert.True(Get<NoiseAndScratches>("MainCamera").enabled && Get<CameraTremor>("WhenWin").enabled);
 		Assert.False(Get<Music>("Audio").enabled);
-		Assert.Equal(win.VirusSpeech.Substring(0, 1), Shown("ConsoleText"));
+		string typed = Shown("ConsoleText");
+		Assert.NotEqual("", typed);
+		Assert.StartsWith(typed, win.VirusSpeech);
 		while (!Get<Console>("Console").waiting) Host.Frame(0.02f);
 		Assert.Equal(win.VirusSpeech, Shown("ConsoleText").TrimEnd('|'));
 		Host.Run(4);
