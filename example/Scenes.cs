@@ -357,7 +357,7 @@ public static class Scenes
 		shield.player = player.transform;
 		shield.radius = 3;
 		shield.shieldFX = Clip("shield");
-		Row("infoQuantum", 4, "infoQuantum");
+		Row("infoQuantum", 3, "infoQuantum");
 
 		LevelStat stat = Add<LevelStat>("GreenPlasmaMesh");
 		stat.Quantums = 100;

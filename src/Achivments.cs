@@ -18,7 +18,7 @@ public class Achivments : MonoBehaviour {
 			}
 			PlayerPrefs.SetString ("FirstQuantum", "T");
 		} 
-		if (quantsCount > 0 && !PlayerPrefs.HasKey ("QuantumsX10")) {
+		if (quantsCount >= 10 && !PlayerPrefs.HasKey ("QuantumsX10")) {
 			if (Social.localUser.authenticated) {
 				Social.ReportProgress (QuantumsX10, 100, (bool success) => {});
 			}

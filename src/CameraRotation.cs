@@ -21,8 +21,8 @@ public class CameraRotation : MonoBehaviour {
 
 	// Используется для инициализации
 	void Start () {
-		// начальное положение камеры по координате Х
-		rotX = CameraPivot.transform.eulerAngles.x;
+		// начальное положение камеры по оси Z
+		rotX = CameraPivot.transform.eulerAngles.z;
 	}
 	
 	// Используется с постоянной частотой

@@ -10,6 +10,9 @@ public class CameraTremor : MonoBehaviour {
 
 	// Используется для инициализации
 	void Start () {
+		randX = Camera.position.x;
+		randY = Camera.position.y;
+		randZ = Camera.position.z;
 	}
 	
 	// Используется для обновления 
@@ -23,7 +26,7 @@ public class CameraTremor : MonoBehaviour {
 			randZ = Random.Range (-Amplitude, Amplitude) + Camera.position.z;
 			randTime = Random.Range (.1f, MaxTime);
 		} else {
-			Camera.position = new Vector3(randX,randY,randZ) * Time.deltaTime;
+			Camera.position = new Vector3(randX,randY,randZ);
 		}
 	}
 }

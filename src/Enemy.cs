@@ -19,7 +19,7 @@ public class Enemy : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		rndPoint = Random.Range (0, wayPoint.Length - 1);
+		rndPoint = Random.Range (0, wayPoint.Length);
 		curPoint = wayPoint [rndPoint];
 	}
 	
@@ -56,7 +56,7 @@ public class Enemy : MonoBehaviour {
 				}
 			} else {
 				if (Timer <= 0) {
-					rndPoint = Random.Range (0, wayPoint.Length-1);
+					rndPoint = Random.Range (0, wayPoint.Length);
 					curPoint = wayPoint [rndPoint];
 					nav.SetDestination (curPoint.position );
 					float time = Random.Range (.5f, 3);

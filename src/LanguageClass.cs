@@ -24,13 +24,11 @@ public class LanguageClass {
     }
     public string GetWord(string val)
     {
-        // val is overwritten mid-loop, so later entries match the translation: with a→b then b→c,
-        // asking "a" returns "c".
         foreach (var item in Words)
         {
             if (item.description==val)
             {
-                val = item.value;
+                return item.value;
             }
         }
         // With no match, the key comes back unchanged.

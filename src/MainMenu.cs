@@ -80,9 +80,7 @@ public class MainMenu : MonoBehaviour
         }
         else
         {
-            // The thresholds use strict comparisons, so a device with exactly 512 MB RAM or
-            // exactly 1000 or 1400 MHz matches no branch and keeps the current quality with
-            // nothing saved.
+            // A device in neither lower band gets the top quality.
             if (RAM < 512 && CPUF < 1000)
             {
                 QualitySettings.SetQualityLevel(0, true);
@@ -95,7 +93,7 @@ public class MainMenu : MonoBehaviour
                 Quality.value = 50;
                 PlayerPrefs.SetInt("Quality", 1);
             }
-            else if (RAM > 1024 && CPUF > 1400)
+            else
             {
                 QualitySettings.SetQualityLevel(2, true);
                 Quality.value = 100;
@@ -217,7 +215,7 @@ public class MainMenu : MonoBehaviour
             PlayerPrefs.SetInt("Quality", 1);
             Quality.value = 50;
         }
-        else if (Quality.value > 75)
+        else if (Quality.value >= 75)
         {
             PlayerPrefs.SetInt("Quality", 2);
             Quality.value = 100;

@@ -65,7 +65,7 @@ public class Pause : MonoBehaviour
                 if (alphaTr.a <= 1)
                 {
                     alphaTr = Restart.color;
-                    alphaTr.a += Time.deltaTime * 5;
+                    alphaTr.a += Time.unscaledDeltaTime * 5;
                     Restart.color = alphaTr;
                     MainMenu.color = alphaTr;
                     Restart.color = alphaTr;

@@ -18,7 +18,7 @@ public class PlayerAttack : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Quantums = GameObject.FindGameObjectsWithTag ("infoQuantum");
-		for (int i = 0; i < Quantums.Length - 1; i++) {
+		for (int i = 0; i < Quantums.Length; i++) {
 			Quantums [i].SetActive (false);
 		}
 	}

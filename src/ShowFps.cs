@@ -17,9 +17,8 @@ public class ShowFps : MonoBehaviour {
 	void Update ()
     {
         fpsTimeleft -= Time.deltaTime;
-        // Multiplying by timeScale lowers the reading when time is slowed; at timeScale 0 frames
-        // count as zero.
-        fpsAcoum += Time.timeScale / Time.deltaTime;
+        // Real frames per second, whatever the time scale.
+        fpsAcoum += 1 / Time.unscaledDeltaTime;
         ++fpsFrames;
         if (fpsTimeleft <= 0.0)
         {

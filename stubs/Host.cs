@@ -64,6 +64,7 @@ public static class Host
 
 	public static void Frame(float seconds)
 	{
+		Time.unscaledDeltaTime = seconds;
 		Time.deltaTime = seconds * Time.timeScale;
 		Time.time += Time.deltaTime;
 		List<Component> comps = scene.SelectMany(g => g.components).ToList();

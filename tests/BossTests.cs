@@ -85,6 +85,7 @@ public class BossTests : Game
 	{
 		Load(Scenes.Gameplay);
 		PlayerAttack attack = Player.GetComponent<PlayerAttack>();
+		Assert.Empty(GameObject.FindGameObjectsWithTag("infoQuantum"));
 		Player.transform.position = new Vector3(18, 0, 0);
 		attack.Attack();
 		Host.Frame(0.02f);
@@ -92,7 +93,7 @@ public class BossTests : Game
 		Assert.Equal(90, attack.Quants.Quantums);
 		Assert.Equal(90, attack.Quants.AllQuantums);
 		Assert.True(attack.EnemyAnim.GetBool("Damage"));
-		Assert.Equal(2, GameObject.FindGameObjectsWithTag("infoQuantum").Length);
+		Assert.Equal("infoQuantum3", GameObject.FindGameObjectWithTag("infoQuantum").name);
 		Assert.NotNull(GameObject.Find("ShockWave(Clone)"));
 		Player.transform.position = Vector3.zero;
 		attack.Attack();
@@ -137,6 +138,8 @@ public class BossTests : Game
 		Assert.True(Get<Canvas>("Canvas").enabled);
 		Assert.False(Get<DeathCollider>("DeathColl").enabled);
 		Assert.True(Get<NoiseAndScratches>("MainCamera").enabled && Get<CameraTremor>("WhenWin").enabled);
+		Host.Run(0.1f);
+		Assert.InRange(Vector3.Distance(GameObject.Find("MainCamera").transform.position, GameObject.Find("CameraPivot").transform.position), 9.8f, 10.2f);
 		Assert.False(Get<Music>("Audio").enabled);
 		string typed = Shown("ConsoleText");
 		Assert.NotEqual("", typed);

@@ -125,7 +125,7 @@ public class GameplayTests : Game
 		Assert.False(Get<FreeLookCam>("FreeLookCameraRig").enabled);
 		Assert.Equal(0.001f, Time.timeScale);
 		Assert.NotNull(GameObject.Find("PausePanel"));
-		Assert.True(Get<Image>("RestartBtn").color.a > 0 && Get<Image>("MainMenuBtn").color.a > 0);
+		Assert.True(Get<Image>("RestartBtn").color.a > 1 && Get<Image>("MainMenuBtn").color.a > 1);
 		Assert.False(Get<Console>("Console").enabled);
 		pause.pauseActive();
 		Host.Run(1);

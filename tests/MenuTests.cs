@@ -136,7 +136,6 @@ public class MenuTests : Game
 	[Fact]
 	public void PlayGamesSignsNobodyInAndTheMenuGoesOn()
 	{
-		PlayerPrefs.SetInt("QuantumCount", 3);
 		string said = Output(() =>
 		{
 			Load(Scenes.Menu);
@@ -148,18 +147,21 @@ public class MenuTests : Game
 		Assert.False(Social.localUser.authenticated);
 		Assert.Contains("Failed log in", said);
 		Assert.Contains("Login failed", said);
-		Assert.Equal("T", PlayerPrefs.GetString("FirstQuantum"));
-		Assert.Equal("T", PlayerPrefs.GetString("QuantumsX10"));
 		Menu.Exit();
 		Assert.True(Host.Quitting);
 	}
 
-	[Fact]
-	public void NoAchievementWithoutQuanta()
+	[Theory]
+	[InlineData(0, false, false)]
+	[InlineData(3, true, false)]
+	[InlineData(10, true, true)]
+	public void AchievementsFollowTheQuantaCollected(int quanta, bool first, bool tenth)
 	{
+		PlayerPrefs.SetInt("QuantumCount", quanta);
 		Load(Scenes.Menu);
 		Host.Run(0.1f);
-		Assert.False(PlayerPrefs.HasKey("FirstQuantum"));
+		Assert.Equal(first, PlayerPrefs.HasKey("FirstQuantum"));
+		Assert.Equal(tenth, PlayerPrefs.HasKey("QuantumsX10"));
 	}
 
 	[Theory]
