@@ -164,12 +164,12 @@ public static class Scenes
 		sensitivity.SenSlider = Add<Slider>("SensitivitySlider");
 
 		Achivments achivments = Add<Achivments>("Achivments");
-		achivments.FirstQuantum = GPGSlds.achievement_the_first_quantum_;
-		achivments.TheInfinity = GPGSlds.achievement_the_infinity_and_beyond;
-		achivments.QuantumsX10 = GPGSlds.achievement_quantum_x10;
-		achivments.Level5 = GPGSlds.achievement_5_level;
-		achivments.Level10 = GPGSlds.achievement_10_level;
-		achivments.FirstBlood = GPGSlds.achievement_first_blood;
+		achivments.FirstQuantum = GPGSIds.achievement_the_first_quantum_;
+		achivments.TheInfinity = GPGSIds.achievement_the_infinity_and_beyond;
+		achivments.QuantumsX10 = GPGSIds.achievement_quantum_x10;
+		achivments.Level5 = GPGSIds.achievement_5_level;
+		achivments.Level10 = GPGSIds.achievement_10_level;
+		achivments.FirstBlood = GPGSIds.achievement_first_blood;
 
 		Add<ParticleController>("ParticleController");
 		Obj("Dot");

@@ -3,7 +3,7 @@
 /// leaderboard or achievement. Being const, the values are compiled into callers, so dependents
 /// must be rebuilt after a change.
 /// </summary>
-public static class GPGSlds
+public static class GPGSIds
 {
 	/// <summary>
 	/// Entry order carries no meaning; refer to each id by its constant name, spelled exactly as
