@@ -67,9 +67,9 @@ public class MainMenu : MonoBehaviour
     void Start()
     {
         Time.timeScale = 1;
-        CPUF = (int)SystemInfo.processorFrequency;
-        RAM = (int)SystemInfo.systemMemorySize;
-        GRAM = (int)SystemInfo.graphicsMemorySize;
+        CPUF = SystemInfo.processorFrequency;
+        RAM = SystemInfo.systemMemorySize;
+        GRAM = SystemInfo.graphicsMemorySize;
 
         // The saved quality index maps to slider positions 0, 50 and 100, so index 1 sets the
         // slider to 50.

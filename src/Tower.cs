@@ -46,7 +46,7 @@ public class Tower : MonoBehaviour
             if (playerInTrig)
             {
                 // Spawns half a unit ahead along the local forward axis.
-                GameObject cloneobj = (GameObject)Instantiate(BulletPrefab, myTransform.TransformPoint(0, 0, 0.5f), myTransform.rotation);
+                GameObject cloneobj = Instantiate(BulletPrefab, myTransform.TransformPoint(0, 0, 0.5f), myTransform.rotation);
                 cloneobj.GetComponent<Rigidbody>().AddForce(myTransform.forward * bulletSpeed, ForceMode.Impulse);
                 GetComponent<AudioSource>().PlayOneShot(attack);
 
