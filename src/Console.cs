@@ -90,20 +90,19 @@ public class Console : MonoBehaviour
             // blinking cursor.
             waiting = true;
             GetComponent<AudioSource>().Pause();
-            string Console = AdminText;
 
             if (Timer >= 0.5f)
             {
-                ConsoleText.text = Console += "|";
+                ConsoleText.text = AdminText + "|";
             }
             else if (Timer <= 0.5f && Timer >= 0)
             {
-                ConsoleText.text = Console;
+                ConsoleText.text = AdminText;
             }
             else if (Timer <= 0)
             {
                 Timer = 1;
-                ConsoleText.text = Console;
+                ConsoleText.text = AdminText;
             }
         }
     }

@@ -59,8 +59,7 @@ public class Enemy : MonoBehaviour {
 					rndPoint = Random.Range (0, wayPoint.Length);
 					curPoint = wayPoint [rndPoint];
 					nav.SetDestination (curPoint.position );
-					float time = Random.Range (.5f, 3);
-					Timer = time;
+					Timer = Random.Range (.5f, 3);
 					anim.SetBool ("Attack", false);
 				}
 				float red = Mathf.PingPong (Time.time, 1.5f);

@@ -57,8 +57,7 @@ public class Scorpion : MonoBehaviour {
 				}
 			} else {
 				if (Timer <= 0) {
-					float time = Random.Range (.5f, 3);
-					Timer = time;
+					Timer = Random.Range (.5f, 3);
 					anim.SetBool ("Attack", false);
 				}
 				float red = Mathf.PingPong (Time.time, 1.5f);
