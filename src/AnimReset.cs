@@ -58,7 +58,7 @@ public class AnimReset : MonoBehaviour {
 		PlatformParts [tmpPlatform+2].GetComponent<Rigidbody> ().isKinematic = false;
 		PlatformParts [tmpPlatform+2].GetComponent<Rigidbody> ().useGravity = true;
 		PlatformParts [tmpPlatform+2].GetComponent<MeshCollider> ().convex = true;
-		int _transform = Random.Range (0, PlatformHitsFX.Length);
-		AudioSource.PlayClipAtPoint (PlatformHitsFX[_transform], transform.position);
+		int hitFX = Random.Range (0, PlatformHitsFX.Length);
+		AudioSource.PlayClipAtPoint (PlatformHitsFX[hitFX], transform.position);
 	}
 }

@@ -13,9 +13,9 @@ public class LanguageClass {
 
     }
 
-    public void AddWord(WordClass ford)
+    public void AddWord(WordClass word)
     {
-        Words.Add(ford);
+        Words.Add(word);
     }
 
     public void RemooveWord(WordClass word)

@@ -31,17 +31,17 @@ public class MenuExampleScript : MonoBehaviour
     /// </summary>
     public void ChangeLanguage(int i)
     {
-        LanguageBase component = GameObject.FindWithTag("LanguageBase").GetComponent<LanguageBase>();
+        LanguageBase languageBase = GameObject.FindWithTag("LanguageBase").GetComponent<LanguageBase>();
         if (i == 0)
         {
-            if (component.CurrentLanguage > 0)
+            if (languageBase.CurrentLanguage > 0)
             {
-                component.CurrentLanguage--;
+                languageBase.CurrentLanguage--;
             }
         }
-        else if (component.CurrentLanguage < component.Languages.Count - 1)
+        else if (languageBase.CurrentLanguage < languageBase.Languages.Count - 1)
         {
-            component.CurrentLanguage++;
+            languageBase.CurrentLanguage++;
         }
         MenuExampleScript.OnChange();
     }

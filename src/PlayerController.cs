@@ -41,11 +41,11 @@ public class PlayerController : MonoBehaviour {
 		}
 
 		// Запишем координаты вращения камеры в переменные
-		Vector3 right = CameraPivot.TransformDirection(moveHorizontal,-moveVertical,0f);
-		Vector3 right1 = CameraPivot.TransformDirection (mH, -mV, 0f);
+		Vector3 direction = CameraPivot.TransformDirection(moveHorizontal,-moveVertical,0f);
+		Vector3 mobileDirection = CameraPivot.TransformDirection (mH, -mV, 0f);
 
 		// Передаем координаты игроку для вычисления ускорения
-		rb.AddForce (right * speed);
-		rb.AddForce (right1 * speed);
+		rb.AddForce (direction * speed);
+		rb.AddForce (mobileDirection * speed);
     }
 }

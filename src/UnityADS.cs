@@ -2,12 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 public class UnityADS : MonoBehaviour {
 	
-	private GameObject BG;
+	private GameObject DeathColl;
 	private int DGCollCaunt;
 	
 	void Start () {
-		// BG is null when no object carries the DeathColl tag.
-		BG = GameObject.FindGameObjectWithTag("DeathColl");
+		// DeathColl is null when no object carries the DeathColl tag.
+		DeathColl = GameObject.FindGameObjectWithTag("DeathColl");
 	}
 	
 	// Update is called once per frame
