@@ -547,7 +547,7 @@ public class MainMenu : MonoBehaviour
     public void MusicSlider()
     {
        
-        Music changeMusicVol = GameObject.Find("Audio").GetComponent<Music>(); ;
+        Music changeMusicVol = GameObject.Find("Audio").GetComponent<Music>();
         changeMusicVol.MusicVol = Music.value;
         MusicText.text = (Mathf.FloorToInt(Music.value * 100)).ToString();
         int MusicVal = Mathf.FloorToInt(Music.value * 100);

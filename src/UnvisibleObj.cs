@@ -19,7 +19,7 @@ public class UnvisibleObj : MonoBehaviour
         {
             if (OnlyMesh == true)
             {
-                obj[i].GetComponent<MeshRenderer>().enabled = !true;
+                obj[i].GetComponent<MeshRenderer>().enabled = false;
             }
             else
             {
